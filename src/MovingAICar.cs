@@ -319,8 +319,8 @@ public class MovingAICar : MonoBehaviour
         Setwheelstatus(true);
         Ismoving = true;
         GetWaypointsAI();
-        // Speed goes up by 30 here and down by 35 in Makenormalspeed three seconds later. For
-        // example, 20 becomes 50, then 15.
+        // Speed goes up by 30 here and back down by 30 in Makenormalspeed three seconds later. For
+        // example, 20 becomes 50, then 20 again.
         Speedofvehicle += 30;
         Maxspeed = 450;
         Invoke("Makenormalspeed", 3);
@@ -343,7 +343,7 @@ public class MovingAICar : MonoBehaviour
     {
         CancelInvoke("Downforce");
         Maxspeed = 600;
-        Speedofvehicle -= 35;
+        Speedofvehicle -= 30;
 
         Setmass(1000);
         Isstarted = false;
@@ -547,8 +547,8 @@ public class MovingAICar : MonoBehaviour
         Myrigidbody.transform.localEulerAngles = Initialrot;
         Myrigidbody.drag = Dragvalue;
         Myrigidbody.mass = Initialmass;
-        // The speed resets to a fixed 30, not to Initialspeed.
-        Speedofvehicle = 30;
+        // The speed resets to the one recorded in Start.
+        Speedofvehicle = Initialspeed;
         Setwheelstatus(false);
         if (CarBodyMaterial.Length > 0 && CarBody != null && CarBody.GetComponent<Renderer>())
         {
