@@ -13,13 +13,22 @@ public static class Program
         GameObject route = Route(new Vector3(-20, 0, -20), new Vector3(-20, 0, 20), new Vector3(20, 0, 20), new Vector3(20, 0, -20));
         MovingAICar car = Car(route, new Vector3(-20, 0, -30), 0);
         car.IsShowLogs = true;
-        for (int frame = 0; frame < 60 / FrameTime; frame++)
-        {
-            Engine.Tick(FrameTime);
-            Move(car, FrameTime);
-        }
+        Run(60, car);
         Vector3 position = car.transform.position;
         Console.WriteLine("position (" + position.x.ToString("F1") + ", " + position.z.ToString("F1") + ") currentWaypoint " + car.currentWaypoint + " reachedWayPointCount " + car.reachedWayPointCount);
+    }
+
+    // Runs frames for that many seconds, moving each car after each frame.
+    public static void Run(float seconds, params MovingAICar[] cars)
+    {
+        for (int frame = 0; frame < Math.Round(seconds / FrameTime); frame++)
+        {
+            Engine.Tick(FrameTime);
+            foreach (MovingAICar car in cars)
+            {
+                Move(car, FrameTime);
+            }
+        }
     }
 
     // A route container at the origin with waypoints WP0, WP1, ... at the given points.

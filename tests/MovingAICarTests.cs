@@ -12,19 +12,6 @@ public class MovingAICarTests
         Engine.Clear();
     }
 
-    // Runs frames as the example does, moving each car after each frame.
-    static void Run(float seconds, params MovingAICar[] cars)
-    {
-        for (int frame = 0; frame < Math.Round(seconds / Program.FrameTime); frame++)
-        {
-            Engine.Tick(Program.FrameTime);
-            foreach (MovingAICar car in cars)
-            {
-                Program.Move(car, Program.FrameTime);
-            }
-        }
-    }
-
     [Fact]
     public void StartUp_PaintsTheBodyPlaysBothLoopsAndWaitsBeforeTheWheels()
     {
@@ -37,7 +24,7 @@ public class MovingAICarTests
             cars[i].CarBodyMaterial = cars[0].CarBodyMaterial;
         }
         MovingAICar car = cars[0];
-        Run(0.08f);
+        Program.Run(0.08f);
 
         foreach (Material material in car.CarBodyMaterial)
         {
@@ -54,7 +41,7 @@ public class MovingAICarTests
         Assert.Equal(0, car.FrontLeftWheel.radius);
         Assert.False(car.FrontLeftWheel.enabled);
 
-        Run(0.06f);
+        Program.Run(0.06f);
         Assert.Equal(0.75f, car.FrontLeftWheel.radius);
     }
 
@@ -75,7 +62,7 @@ public class MovingAICarTests
                 car.gameObject.SendMessage("OnTriggerEnter", waypoint.GetComponent<Collider>());
             }
         }
-        Run(0.14f);
+        Program.Run(0.14f);
 
         Assert.Equal(twoWay ? new[] { "WP2", "WP1", "WP0" } : new[] { "WP0", "WP1", "WP2" }, Array.ConvertAll(car.waypoints, w => w.name));
         Assert.All(car.waypoints, w => Assert.False(w.GetComponent<MeshRenderer>().enabled));
@@ -92,7 +79,7 @@ public class MovingAICarTests
     {
         GameObject route = Program.Route(new Vector3(side, 0, 40), new Vector3(-side, 0, 40));
         MovingAICar car = Program.Car(route, Vector3.zero, 0);
-        Run(0.5f, car);
+        Program.Run(0.5f, car);
 
         Assert.Equal(Math.Sign(side), Math.Sign(car.FrontLeftWheel.steerAngle));
         Assert.Equal(car.FrontLeftWheel.steerAngle, car.FrontRightWheel.steerAngle);
@@ -109,14 +96,14 @@ public class MovingAICarTests
     {
         GameObject route = Program.Route(new Vector3(-20, 0, -20), new Vector3(-20, 0, 20), new Vector3(20, 0, 20), new Vector3(20, 0, -20));
         MovingAICar car = Program.Car(route, new Vector3(-30, 0, 20), 90);
-        Run(0.14f, car);
+        Program.Run(0.14f, car);
         Assert.Equal(1, car.currentWaypoint);
         Assert.Equal(1, car.reachedWayPointCount);
 
         int highest = 0;
         for (int frame = 0; frame < 1000 && (highest < 3 || car.reachedWayPointCount != 0); frame++)
         {
-            Run(Program.FrameTime, car);
+            Program.Run(Program.FrameTime, car);
             highest = Math.Max(highest, car.reachedWayPointCount);
         }
         Assert.Equal(3, highest);
@@ -128,13 +115,13 @@ public class MovingAICarTests
     public void Space_RestartsACarStoppedByAnObstacle()
     {
         MovingAICar car = Program.Car(Program.Route(new Vector3(0, 0, 200)), Vector3.zero, 0);
-        Run(0.2f, car);
+        Program.Run(0.2f, car);
         car.gameObject.SendMessage("OnCollisionEnter", new Collision { transform = Obstacle("Obstacle", 0, 3).transform });
-        Run(0.2f, car);
+        Program.Run(0.2f, car);
         Assert.False(car.Ismoving);
 
         Input.Press(KeyCode.Space);
-        Run(Program.FrameTime, car);
+        Program.Run(Program.FrameTime, car);
         Assert.True(car.Ismoving);
         Assert.True(car.FrontLeftWheel.enabled);
         Assert.Equal(0.75f, car.FrontLeftWheel.radius);
@@ -146,10 +133,10 @@ public class MovingAICarTests
     public void Obstacle_CollisionStopsTheCarAndTurnsItsWheelsOff(string tag, bool stops)
     {
         MovingAICar car = Program.Car(Program.Route(new Vector3(0, 0, 200)), Vector3.zero, 0);
-        Run(0.2f, car);
+        Program.Run(0.2f, car);
         car.gameObject.SendMessage("OnCollisionEnter", new Collision { transform = Obstacle(tag, 0, 3).transform });
         Vector3 stoppedAt = car.transform.position;
-        Run(0.2f, car);
+        Program.Run(0.2f, car);
 
         Assert.Equal(!stops, car.Ismoving);
         Assert.Equal(!stops, car.FrontLeftWheel.enabled);
@@ -169,7 +156,7 @@ public class MovingAICarTests
         Obstacle("AI", -10, 3);
         Obstacle(ahead, 0, 4);
         car.Isslowdown = !slow;
-        Run(0.28f);
+        Program.Run(0.28f);
 
         Assert.Equal(slow, car.Isslowdown);
         Assert.Equal(drag, car.GetComponent<Rigidbody>().drag);
@@ -185,7 +172,7 @@ public class MovingAICarTests
         MovingAICar ahead = Program.Car(route, new Vector3(0, 0, 30), 0);
         ahead.enabled = false;
         ahead.IsRedSignal = true;
-        Run(0.02f);
+        Program.Run(0.02f);
         Assert.True(car.IsRedSignal);
         Assert.True(car.GetComponent<Rigidbody>().isKinematic);
 
@@ -197,7 +184,7 @@ public class MovingAICarTests
         {
             ahead.IsRedSignal = false;
         }
-        Run(0.26f);
+        Program.Run(0.26f);
         Assert.False(car.IsRedSignal);
         Assert.False(car.GetComponent<Rigidbody>().isKinematic);
     }
@@ -208,10 +195,10 @@ public class MovingAICarTests
         MovingAICar car = Program.Car(Program.Route(new Vector3(20, 0, 40)), new Vector3(5, 0, 0), 30);
         Rigidbody first = car.GetComponent<Rigidbody>();
         first.drag = 0.5f;
-        Run(1, car);
+        Program.Run(1, car);
         car.Speedofvehicle = 45;
         car.Resetcar();
-        Run(0.1f, car);
+        Program.Run(0.1f, car);
 
         Rigidbody body = car.GetComponent<Rigidbody>();
         Assert.NotSame(first, body);
@@ -229,13 +216,13 @@ public class MovingAICarTests
     public void Boost_RaisesSpeedAndWheelMassForThreeSeconds()
     {
         MovingAICar car = Program.Car(Program.Route(new Vector3(0, 0, 200)), Vector3.zero, 0);
-        Run(0.2f, car);
+        Program.Run(0.2f, car);
         car.MoveAIenemyCar();
-        Run(2.9f, car);
+        Program.Run(2.9f, car);
         Assert.Equal(50, car.Speedofvehicle);
         Assert.Equal(1500, car.RearLeftWheel.mass);
 
-        Run(0.2f, car);
+        Program.Run(0.2f, car);
         Assert.Equal(20, car.Speedofvehicle);
         Assert.Equal(1000, car.RearLeftWheel.mass);
     }
@@ -244,7 +231,7 @@ public class MovingAICarTests
     public void Mute_PausesEngineAndSiren()
     {
         MovingAICar car = Program.Car(Program.Route(new Vector3(0, 0, 200)), Vector3.zero, 0);
-        Run(0.2f, car);
+        Program.Run(0.2f, car);
         car.Muteallsounds();
 
         Assert.False(car.Thisaudio.isPlaying);

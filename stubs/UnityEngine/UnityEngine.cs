@@ -304,7 +304,7 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             float nearest = maxDistance;
             bool found = false;
-            foreach (Collider box in Engine.scene.Where(o => o).SelectMany(o => o.components).OfType<Collider>())
+            foreach (Collider box in Engine.Components().OfType<Collider>())
             {
                 if (!box || !box.enabled || box is WheelCollider)
                 {
@@ -535,9 +535,15 @@ namespace UnityEngine
             time = 0;
         }
 
+        // The components of every object in the scene that is not destroyed.
+        internal static IEnumerable<Component> Components()
+        {
+            return scene.Where(o => o).SelectMany(o => o.components);
+        }
+
         private static List<MonoBehaviour> Behaviours()
         {
-            return scene.Where(o => o).SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b && b.enabled).ToList();
+            return Components().OfType<MonoBehaviour>().Where(b => b && b.enabled).ToList();
         }
 
         internal static void Call(object target, string methodName, object value)
