@@ -571,7 +571,7 @@ public class MovingAICar : MonoBehaviour
     }
     IEnumerator foreceapply(float Direction, float Dirnew)
     {
-        Myrigidbody.velocity.Normalize();
+        Myrigidbody.velocity = Myrigidbody.velocity.normalized;
         Myrigidbody.AddForce(Myrigidbody.mass * 100 * (transform.up));
 
 
@@ -587,7 +587,7 @@ public class MovingAICar : MonoBehaviour
             Myrigidbody.AddForce(Myrigidbody.mass * -1100 * (transform.right));
         }
         yield return new WaitForSeconds(0.25f);
-        Myrigidbody.velocity.Normalize();
+        Myrigidbody.velocity = Myrigidbody.velocity.normalized;
         yield return new WaitForSeconds(0.25f);
 
         Myrigidbody.velocity = Vector3.zero;

@@ -216,6 +216,11 @@ namespace UnityEngine
             get { return (float)Math.Sqrt(x * x + y * y + z * z); }
         }
 
+        public Vector3 normalized
+        {
+            get { Vector3 copy = this; copy.Normalize(); return copy; }
+        }
+
         public void Normalize()
         {
             float length = magnitude;
