@@ -146,8 +146,7 @@ public class MovingAICar : MonoBehaviour
 
     float CheckDistance(Transform startposi, Transform Finishposi)
     {
-        float distance = Vector3.Distance(startposi.position, Finishposi.position);
-        return distance;
+        return Vector3.Distance(startposi.position, Finishposi.position);
     }
     void MoveNow()
     {
