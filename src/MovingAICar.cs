@@ -76,12 +76,10 @@ public class MovingAICar : MonoBehaviour
     {
         if (CarBodyMaterial.Length > 0 && CarBody != null && CarBody.GetComponent<Renderer>())
         {
-            Material BodyMaterial;
-            BodyMaterial = CarBody.GetComponent<Renderer>().material;
             // Only the texture of the randomly picked material is copied onto the renderer's own
             // material. Range with int bounds excludes the upper bound, so every entry can be
             // picked.
-            BodyMaterial = CarBodyMaterial[UnityEngine.Random.Range(0, CarBodyMaterial.Length)];
+            Material BodyMaterial = CarBodyMaterial[UnityEngine.Random.Range(0, CarBodyMaterial.Length)];
 
             CarBody.GetComponent<Renderer>().material.mainTexture = BodyMaterial.mainTexture;
         }
@@ -551,10 +549,7 @@ public class MovingAICar : MonoBehaviour
         Setwheelstatus(false);
         if (CarBodyMaterial.Length > 0 && CarBody != null && CarBody.GetComponent<Renderer>())
         {
-            Material BodyMaterial;
-            BodyMaterial = CarBody.GetComponent<Renderer>().material;
-
-            BodyMaterial = CarBodyMaterial[UnityEngine.Random.Range(0, CarBodyMaterial.Length)];
+            Material BodyMaterial = CarBodyMaterial[UnityEngine.Random.Range(0, CarBodyMaterial.Length)];
 
             CarBody.GetComponent<Renderer>().material.mainTexture = BodyMaterial.mainTexture;
 
